@@ -147,6 +147,8 @@ public class CarDriver : MonoBehaviour
 	{
 		GameObject forSound= GameObject.Find("forSound");
 		BGSound jsScript= forSound.GetComponent<BGSound>();
+		// All four cars run this, so only the car that the level drives sets the engine sound.
+		if (transform == GameObject.Find("MainCamera").GetComponent<Level>().UserCar[PlayerPrefs.GetInt("MyCar")])
 		jsScript.CurentSpeed=(int)speed;
 		
 		if (forCheck || Input.GetKey ("up")) {
@@ -210,9 +212,9 @@ public class CarDriver : MonoBehaviour
 					RearRightWheel.motorTorque = revMaxTroque * (-1);
 					FrontLeftWheel.motorTorque = revMaxTroque * (-1);
 					FrontRightWheel.motorTorque = revMaxTroque * (-1);
-					// Reverse pushes along transform.up, while forward pushes along
-					// transform.right, so the two drive forces do not act on opposite axes.
-					rb.AddForce (transform.up * (revMaxTroque * (-1)));;
+					// Reverse pushes along transform.right, the car's heading, opposite to the
+					// forward force.
+					rb.AddForce (transform.right * (revMaxTroque * (-1)));;
 				}
 			} else {
 				RearLeftWheel.motorTorque = 0;

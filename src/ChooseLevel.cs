@@ -629,7 +629,7 @@ public class ChooseLevel : MonoBehaviour {
             left.Play("panel1right1");
             right.Play("panel2right1");
             panel3.Play("panel3right1");
-            leftb = 3;
+            leftb = 1;
             StartCoroutine("ArrowAnim");
         }
         else

@@ -148,8 +148,8 @@ public class PlayArea : MonoBehaviour
         }
 
 
-        // These levels override engine values on one car in Level.UserCar. Levels 11 and 14 share
-        // the same values; level 15 uses the same car with a different top speed.
+        // These levels override engine values on the car that Level.Start gives them. Levels 11 and
+        // 14 share car 1 and the same values; level 15 drives car 2, as level 10 does.
         if (PlayerPrefs.GetInt("ParkingPlace") == 10)
         {
             GameObject targetcar = GameObject.Find("MainCamera");
@@ -170,7 +170,7 @@ public class PlayArea : MonoBehaviour
         {
             GameObject targetcar = GameObject.Find("MainCamera");
             Level level1 = targetcar.GetComponent<Level>();
-            CarDriver k = level1.UserCar[1].GetComponent<CarDriver>();
+            CarDriver k = level1.UserCar[2].GetComponent<CarDriver>();
             k.maxTroque = 24;
             k.topSpeed = 39;
         }
