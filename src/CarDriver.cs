@@ -149,7 +149,7 @@ public class CarDriver : MonoBehaviour
 		BGSound jsScript= forSound.GetComponent<BGSound>();
 		// All four cars run this, so only the car that the level drives sets the engine sound.
 		if (transform == GameObject.Find("MainCamera").GetComponent<Level>().UserCar[PlayerPrefs.GetInt("MyCar")])
-		jsScript.CurentSpeed=(int)speed;
+			jsScript.CurentSpeed=(int)speed;
 		
 		if (forCheck || Input.GetKey ("up")) {
 			// Ratio of velocity to topSpeed, scaled by 3.2. With topSpeed 300 and 30 m/s it is

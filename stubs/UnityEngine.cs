@@ -41,10 +41,7 @@ namespace UnityEngine
 			else if (obj is Component c) c.gameObject.components.Remove(c);
 		}
 
-		public static void DontDestroyOnLoad(Object target)
-		{
-			((target as Component)?.gameObject ?? (GameObject)target).keep = true;
-		}
+		public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keep = true;
 	}
 
 	public sealed class GameObject : Object
