@@ -176,11 +176,7 @@ public static class Program
 		var targets = Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
 			.Select(c => (c, m: c.GetType().GetMethod(name, Type.EmptyTypes))).Where(t => t.m != null && t.c.enabled).ToArray();
 		if (targets.Length == 0) Console.WriteLine("nothing here has " + name);
-		foreach (var (c, m) in targets)
-		{
-			try { m.Invoke(c, null); }
-			catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
-		}
+		foreach (var (c, m) in targets) Engine.Invoke(m, c);
 	}
 
 	// The current car, Level.UserCar[MyCar].

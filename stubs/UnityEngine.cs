@@ -515,9 +515,13 @@ namespace UnityEngine
 			var type = c.GetType();
 			if (!methods.TryGetValue((type, message), out var m))
 				methods[(type, message)] = m = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || m.GetParameters().Length != args.Length) return;
-			// As in Unity, a script's exception is logged and the frame goes on.
-			try { m.Invoke(c, args); }
+			if (m != null && m.GetParameters().Length == args.Length) Invoke(m, c, args);
+		}
+
+		// As in Unity, a script's exception is logged and the game goes on.
+		public static void Invoke(MethodInfo method, Component c, params object[] args)
+		{
+			try { method.Invoke(c, args); }
 			catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
 		}
 	}
