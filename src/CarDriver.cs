@@ -375,7 +375,7 @@ public class CarDriver : MonoBehaviour
 			hited = true;
 			scrp.StopCoroutine ("ptimer");
 		}
-		if (PlayerPrefs.GetInt ("ParkingPlace") == 1 || PlayerPrefs.GetInt ("ParkingPlace") == 2 || PlayerPrefs.GetInt ("ParkingPlace") == 3 || PlayerPrefs.GetInt ("ParkingPlace") == 4 || PlayerPrefs.GetInt ("ParkingPlace") == 9 || PlayerPrefs.GetInt ("ParkingPlace") == 11 || PlayerPrefs.GetInt ("ParkingPlace") == 12 || PlayerPrefs.GetInt ("ParkingPlace") == 13 || PlayerPrefs.GetInt ("ParkingPlace") == 14 || PlayerPrefs.GetInt ("ParkingPlace") == 15 || PlayerPrefs.GetInt ("ParkingPlace") == 17 || PlayerPrefs.GetInt ("ParkingPlace") == 18 || PlayerPrefs.GetInt ("ParkingPlace") == 20 || PlayerPrefs.GetInt ("ParkingPlace") == 21 || PlayerPrefs.GetInt ("ParkingPlace") == 22 || PlayerPrefs.GetInt ("ParkingPlace") == 23 || PlayerPrefs.GetInt ("ParkingPlace") == 24) {
+		if (PlayerPrefs.GetInt ("ParkingPlace") == 1 || PlayerPrefs.GetInt ("ParkingPlace") == 2 || PlayerPrefs.GetInt ("ParkingPlace") == 3 || PlayerPrefs.GetInt ("ParkingPlace") == 4 || PlayerPrefs.GetInt ("ParkingPlace") == 9 || PlayerPrefs.GetInt ("ParkingPlace") == 11 || PlayerPrefs.GetInt ("ParkingPlace") == 12 || PlayerPrefs.GetInt ("ParkingPlace") == 13 || PlayerPrefs.GetInt ("ParkingPlace") == 14 || PlayerPrefs.GetInt ("ParkingPlace") == 15 || PlayerPrefs.GetInt ("ParkingPlace") == 18 || PlayerPrefs.GetInt ("ParkingPlace") == 20 || PlayerPrefs.GetInt ("ParkingPlace") == 21 || PlayerPrefs.GetInt ("ParkingPlace") == 22 || PlayerPrefs.GetInt ("ParkingPlace") == 23 || PlayerPrefs.GetInt ("ParkingPlace") == 24) {
 			// xyz[0] is set by the trigger zones in OnTriggerEnter. While it is true the car must
 			// stay on "Road". If it is false, or all four wheels are on "Road", roadtouch becomes
 			// true and any pending failure is cancelled.
@@ -405,9 +405,9 @@ public class CarDriver : MonoBehaviour
 				roadtouch = false;
 				failed();
 			}
-		} else if (PlayerPrefs.GetInt ("ParkingPlace") == 16) {
-			// For place 16 the check uses xyz[1] instead, which Start sets to true and the "L13"
-			// trigger clears.
+		} else if (PlayerPrefs.GetInt ("ParkingPlace") == 16 || PlayerPrefs.GetInt ("ParkingPlace") == 17) {
+			// For places 16 and 17 the check uses xyz[1] instead, which Start sets to true and
+			// their zone triggers switch.
 			if (xyz [1]) {
 				if(FrontLeftWheel.GetGroundHit(out WheelHitFL) && FrontRightWheel.GetGroundHit(out WheelHitFR) && RearLeftWheel.GetGroundHit(out WheelHitRL) && RearRightWheel.GetGroundHit(out WheelHitRR)) {
 					if (WheelHitFL.collider.gameObject.tag == "Road" && WheelHitFR.collider.gameObject.tag == "Road" && WheelHitRL.collider.gameObject.tag == "Road" && WheelHitRR.collider.gameObject.tag == "Road") {

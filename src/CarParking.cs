@@ -54,7 +54,8 @@ public class CarParking : MonoBehaviour {
             b++;
             GameObject foo = GameObject.Find("forSound");
             BGSound sn = foo.GetComponent<BGSound>();
-            sn.ParkSoundPlay();
+            if (PlayerPrefs.GetInt("soundImage") != 1)
+                sn.ParkSoundPlay();
            
             // The size is set before health is reduced, so the bar shows 1, 0.75, 0.5, 0.25 and
             // then the level ends on the fourth tick.

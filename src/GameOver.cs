@@ -123,7 +123,8 @@ public class GameOver : MonoBehaviour
 
             GameObject foo = GameObject.Find("forSound");
             BGSound sn = foo.GetComponent<BGSound>();
-            sn.ExcellentPlay();
+            if (n != 1)
+                sn.ExcellentPlay();
            
             
 
@@ -140,7 +141,8 @@ public class GameOver : MonoBehaviour
 
             GameObject foo = GameObject.Find("forSound");
             BGSound sn = foo.GetComponent<BGSound>();
-            sn.BrilliantPlay();
+            if (n != 1)
+                sn.BrilliantPlay();
 
         }
 		else
@@ -155,7 +157,8 @@ public class GameOver : MonoBehaviour
 
             GameObject foo = GameObject.Find("forSound");
             BGSound sn = foo.GetComponent<BGSound>();
-            sn.GoodPlay();
+            if (n != 1)
+                sn.GoodPlay();
 
         }
         

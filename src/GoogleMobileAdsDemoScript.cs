@@ -169,8 +169,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	/// </summary>
 	private void ShowInterstitial ()
 	{
-		// The ad is requested once in Start and not reloaded after it closes, so later calls find
-		// it not loaded and log instead.
+		// A shown ad is used up; HandleInterstitialClosed requests the next one.
 		if (interstitial.IsLoaded ()) {
 			interstitial.Show ();
 		} else {
@@ -246,6 +245,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	public void HandleInterstitialClosed (object sender, EventArgs args)
 	{
 		MonoBehaviour.print ("HandleInterstitialClosed event received");
+		// Both interstitials share this handler, so the sender tells which one to request again.
+		if (sender == interstitial) {
+			RequestInterstitial ();
+		} else {
+			RequestInterstitialVideo ();
+		}
 	}
 
 	public void HandleInterstitialLeftApplication (object sender, EventArgs args)

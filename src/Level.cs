@@ -204,7 +204,7 @@ public class Level : MonoBehaviour {
         }
         else if (pp == 11)
         {
-            gameOver.starscore = 70;
+            gameOver.starscore = 68;
             gameOver.tTime = 34;
             pL.time = 34;
             timer.scoreL = 140;

@@ -331,10 +331,13 @@ public class GameTests
 		Assert.False(area.Crash.enabled);
 	}
 
-	[Fact]
-	public void TenSecondsOffTheRoadFailsWhereTheLevelChecksIt()
+	// Level 5 always checks the road; level 17 checks it until its L7 zone.
+	[Theory]
+	[InlineData(5)]
+	[InlineData(17)]
+	public void TenSecondsOffTheRoadFailsWhereTheLevelChecksIt(int level)
 	{
-		StartLevel(5, "ground none", "wait 9.9");
+		StartLevel(level, "ground none", "wait 9.9");
 		Assert.True(OnCamera<PlayArea>().failed123);
 		Type("wait 0.2");
 		Assert.False(OnCamera<PlayArea>().failed123);
@@ -554,13 +557,13 @@ public class GameTests
 	}
 
 	[Fact]
-	public void AdsAreRequestedOnceAndAnInterstitialShowsOnlyOnce()
+	public void AdsAreKeptAcrossScenesAndAShownInterstitialIsRequestedAgain()
 	{
 		PlayerPrefs.SetInt("RateUs", 1);
 		string shown = StartLevel(1, "speed 0", Park, "wait 8.5", "click NextLevelClick", "wait 0.1", "speed 0", Park, "wait 8.5");
 		Assert.Equal(1, Count(shown, "HandleAdLoaded event received"));
-		Assert.Equal(1, Count(shown, "ad: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shows"));
-		Assert.Contains("Interstitial is not ready yet.", shown);
+		Assert.Equal(2, Count(shown, "ad: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shows"));
+		Assert.DoesNotContain("Interstitial is not ready yet.", shown);
 		Assert.Single(Engine.objects, g => g.name == "Add");
 	}
 
