@@ -32,8 +32,7 @@ public class BGSound : MonoBehaviour
 	private void Awake()
 	{
 		// The first instance stays, and a copy that arrives with a later scene destroys itself.
-		bool flag = BGSound.instance != null && BGSound.instance != this;
-		if (flag)
+		if (BGSound.instance != null && BGSound.instance != this)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
@@ -50,12 +49,11 @@ public class BGSound : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		bool flag = this.liver;
-		if (flag)
+		if (this.liver)
 		{
 			// Pitch is speed as a fraction of MAXSPEED: 135 of 270 gives 0.5, and a stopped car
 			// gives 0. This runs only while CarEnginePlay has set liver.
-			this.EngineSound.pitch = this.CurentSpeed / (float)this.MAXSPEED;
+			this.EngineSound.pitch = this.CurentSpeed / this.MAXSPEED;
 		}
 	}
 
@@ -79,8 +77,7 @@ public class BGSound : MonoBehaviour
 		// The integer upper bound is exclusive, so rad is 1, 2 or 3. The chosen track plays and
 		// the other two stop.
 		this.rad = UnityEngine.Random.Range(1, 4);
-		bool flag = this.rad == 1;
-		if (flag)
+		if (this.rad == 1)
 		{
 			this.playarea1.Play();
 			this.playarea2.Stop();
@@ -88,8 +85,7 @@ public class BGSound : MonoBehaviour
 		}
 		else
 		{
-			bool flag2 = this.rad == 2;
-			if (flag2)
+			if (this.rad == 2)
 			{
 				this.playarea2.Play();
 				this.playarea1.Stop();
@@ -97,8 +93,7 @@ public class BGSound : MonoBehaviour
 			}
 			else
 			{
-				bool flag3 = this.rad == 3;
-				if (flag3)
+				if (this.rad == 3)
 				{
 					this.playarea3.Play();
 					this.playarea1.Stop();
@@ -230,19 +225,18 @@ public class BTScale : MonoBehaviour
 		// Scales against a 1032 by 600 reference and takes the smaller ratio, so the button keeps
 		// its proportions and fits both ways. A 2064 by 900 parent gives 2 and 1.5, so 1.5, and a
 		// width of 200 becomes 300.
-		float num = this.parentsize.rect.width / 1032f;
-		float num2 = this.parentsize.rect.height / 600f;
-		float num3 = 0f;
-		bool flag = num < num2;
-		if (flag)
+		float widthScale = this.parentsize.rect.width / 1032f;
+		float heightScale = this.parentsize.rect.height / 600f;
+		float scale;
+		if (widthScale < heightScale)
 		{
-			num3 = num;
+			scale = widthScale;
 		}
 		else
 		{
-			num3 = num2;
+			scale = heightScale;
 		}
-		base.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(this.realwidth * num3, this.realheight * num3);
+		base.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(this.realwidth * scale, this.realheight * scale);
 	}
 
 	public RectTransform parentsize;
