@@ -50,7 +50,7 @@ public class CarDriver : MonoBehaviour
 	public bool[] xyz;
 	public bool roadtouch;
 	
-	CarCamera jsScript;
+	CarCamera carCamera;
 	
 	void Awake() {
 	}
@@ -84,22 +84,22 @@ public class CarDriver : MonoBehaviour
 		if(PlayerPrefs.GetInt("ParkingPlace") == 18) {
 			if(xyz[2]) {
 				GameObject go=GameObject.Find("MainCamera");
-				jsScript= go.GetComponent<CarCamera>();
-				jsScript.height = 1.6f;
+				carCamera= go.GetComponent<CarCamera>();
+				carCamera.height = 1.6f;
 				xyz[2]=false;
 			}
 		}
 		else if(PlayerPrefs.GetInt("ParkingPlace") == 13 || PlayerPrefs.GetInt("ParkingPlace") == 20 || PlayerPrefs.GetInt("ParkingPlace") == 23) {
 			if(xyz[2]) {
 				GameObject go=GameObject.Find("MainCamera");
-				jsScript= go.GetComponent<CarCamera>();
-				jsScript.height = 0.8f;
+				carCamera= go.GetComponent<CarCamera>();
+				carCamera.height = 0.8f;
 				xyz[2]=false;
 			}
 			else if(xyz[3]) {
 				GameObject go=GameObject.Find("MainCamera");
-				jsScript= go.GetComponent<CarCamera>();
-				jsScript.height = 1.6f;
+				carCamera= go.GetComponent<CarCamera>();
+				carCamera.height = 1.6f;
 				xyz[3]=false;
 			}
 		}
@@ -146,10 +146,10 @@ public class CarDriver : MonoBehaviour
 	public void moveCar ()
 	{
 		GameObject forSound= GameObject.Find("forSound");
-		BGSound jsScript= forSound.GetComponent<BGSound>();
+		BGSound sound= forSound.GetComponent<BGSound>();
 		// All four cars run this, so only the car that the level drives sets the engine sound.
 		if (transform == GameObject.Find("MainCamera").GetComponent<Level>().UserCar[PlayerPrefs.GetInt("MyCar")])
-			jsScript.CurentSpeed=(int)speed;
+			sound.CurentSpeed=(int)speed;
 		
 		if (forCheck || Input.GetKey ("up")) {
 			// Ratio of velocity to topSpeed, scaled by 3.2. With topSpeed 300 and 30 m/s it is
@@ -442,8 +442,8 @@ public class CarDriver : MonoBehaviour
 		// The car must be off the ground for 10 seconds before the level fails.
 		yield return new WaitForSeconds (10f);
 		GameObject go = GameObject.Find ("MainCamera");
-		PlayArea jsScript = go.GetComponent<PlayArea>();
-		jsScript.LevelFailed();
+		PlayArea playArea = go.GetComponent<PlayArea>();
+		playArea.LevelFailed();
 		StopCoroutine ("failedlevel");
 	}
 	
@@ -455,28 +455,28 @@ public class CarDriver : MonoBehaviour
 		// one contact.
 		if (other.gameObject.tag == "hit") {
 			GameObject go= GameObject.Find("MainCamera");
-			PlayArea jsScript=go.GetComponent<PlayArea>();
-			jsScript.LevelFailed();
+			PlayArea playArea=go.GetComponent<PlayArea>();
+			playArea.LevelFailed();
 		}
 		if (other.gameObject.tag == "SideBar") { 			
 			GameObject go= GameObject.Find("MainCamera");
-			PlayArea jsScript=go.GetComponent<PlayArea>();
-			jsScript.LevelFailed();
+			PlayArea playArea=go.GetComponent<PlayArea>();
+			playArea.LevelFailed();
 		} else {
 			// On these places any contact with "Ground" fails the level. On the lists below it
 			// fails only while xyz[0] (or xyz[1]) marks the active zone.
 			if (PlayerPrefs.GetInt ("ParkingPlace") == 1 || PlayerPrefs.GetInt ("ParkingPlace") == 5 || PlayerPrefs.GetInt ("ParkingPlace") == 6 || PlayerPrefs.GetInt ("ParkingPlace") == 9 || PlayerPrefs.GetInt ("ParkingPlace") == 19 || PlayerPrefs.GetInt ("ParkingPlace") == 25) {
 				if (other.gameObject.tag == "Ground") {
 					GameObject go= GameObject.Find("MainCamera");
-					PlayArea jsScript=go.GetComponent<PlayArea>();
-					jsScript.LevelFailed();
+					PlayArea playArea=go.GetComponent<PlayArea>();
+					playArea.LevelFailed();
 				}
 			} else if (PlayerPrefs.GetInt ("ParkingPlace") == 2 || PlayerPrefs.GetInt ("ParkingPlace") == 3 || PlayerPrefs.GetInt ("ParkingPlace") == 4 || PlayerPrefs.GetInt ("ParkingPlace") == 7 || PlayerPrefs.GetInt ("ParkingPlace") == 11 || PlayerPrefs.GetInt ("ParkingPlace") == 12 || PlayerPrefs.GetInt ("ParkingPlace") == 13 || PlayerPrefs.GetInt ("ParkingPlace") == 14 || PlayerPrefs.GetInt ("ParkingPlace") == 15 || PlayerPrefs.GetInt ("ParkingPlace") == 18 || PlayerPrefs.GetInt ("ParkingPlace") == 20 || PlayerPrefs.GetInt ("ParkingPlace") == 21 || PlayerPrefs.GetInt ("ParkingPlace") == 22 || PlayerPrefs.GetInt ("ParkingPlace") == 23 || PlayerPrefs.GetInt ("ParkingPlace") == 24) {
 				if (xyz [0]) {
 					if (other.gameObject.tag == "Ground") {
 						GameObject go = GameObject.Find ("MainCamera");
-						PlayArea jsScript = go.GetComponent<PlayArea>();
-						jsScript.LevelFailed();
+						PlayArea playArea = go.GetComponent<PlayArea>();
+						playArea.LevelFailed();
 					} else {
 						return;
 					}
@@ -485,8 +485,8 @@ public class CarDriver : MonoBehaviour
 				if (xyz [1]) {
 					if (other.gameObject.tag == "Ground") {
 						GameObject go = GameObject.Find ("MainCamera");
-						PlayArea jsScript = go.GetComponent<PlayArea>();
-						jsScript.LevelFailed();
+						PlayArea playArea = go.GetComponent<PlayArea>();
+						playArea.LevelFailed();
 					} else {
 						return;
 					}
@@ -503,19 +503,19 @@ public class CarDriver : MonoBehaviour
 			int Played = PlayerPrefs.GetInt ("soundImage");			
 			if (Played != 1) {
 				GameObject forSound = GameObject.Find ("forSound");
-				BGSound jsScript = forSound.GetComponent<BGSound> ();
-				jsScript.PointCollect();
+				BGSound sound = forSound.GetComponent<BGSound> ();
+				sound.PointCollect();
 			}
 			Destroy (other.gameObject);
 			count++;
 			
 			GameObject go = GameObject.Find ("MainCamera");
-			PlayArea jsScript1 = go.GetComponent<PlayArea> ();
+			PlayArea playArea = go.GetComponent<PlayArea> ();
 			// Format "00" pads to two digits: 7 shows as "07", and 100 shows as "100".
-			jsScript1.CollectedPoints.text = count.ToString ("00");
-			jsScript1.CheckPointCollected.Play ("pointbar");
-			Level jsScript2 = go.GetComponent<Level>();
-			jsScript2.ShowNextPoint();
+			playArea.CollectedPoints.text = count.ToString ("00");
+			playArea.CheckPointCollected.Play ("pointbar");
+			Level level = go.GetComponent<Level>();
+			level.ShowNextPoint();
 			
 		}
 		

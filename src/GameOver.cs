@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class GameOver : MonoBehaviour 
 {
-	CarCamera jsScript;
+	CarCamera carCamera;
 	public Text YourTime;
 	public Text BestTime;
 	public Text TargetTime;
@@ -162,11 +162,11 @@ public class GameOver : MonoBehaviour
 
         }
         
-		jsScript = GetComponent<CarCamera> ();
+		carCamera = GetComponent<CarCamera> ();
 	
 		// Raises and slows the camera so the finish view pulls back while the results show.
-		jsScript.height = 50; 
-		jsScript.speed = 0.02f;
+		carCamera.height = 50; 
+		carCamera.speed = 0.02f;
 
 		StartCoroutine("StarImages");
 		StartCoroutine("BestTimer");

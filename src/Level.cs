@@ -13,7 +13,7 @@ public class Level : MonoBehaviour {
     public List<Transform> Points;
     public Transform[] point_objs;
     public Transform[] Level1;
-    CarCamera jsScript;
+    CarCamera carCamera;
     public int pp;
     int PointNumber;
     public int p;
@@ -234,8 +234,8 @@ public class Level : MonoBehaviour {
         {
             // Only levels 13 and 18 change the camera height; the others keep the value set in the
             // scene.
-            jsScript = GetComponent<CarCamera>();
-            jsScript.height = 1.3f;
+            carCamera = GetComponent<CarCamera>();
+            carCamera.height = 1.3f;
            
             gameOver.starscore = 120;
             gameOver.tTime = 60;
@@ -309,8 +309,8 @@ public class Level : MonoBehaviour {
         }
         else if (pp == 18)
         {
-            jsScript = GetComponent<CarCamera>();
-            jsScript.height = 0.8f;
+            carCamera = GetComponent<CarCamera>();
+            carCamera.height = 0.8f;
 
             gameOver.starscore = 232;
             gameOver.tTime = 116;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class PlayArea : MonoBehaviour
 {
 
-    CarCamera jsScript;
+    CarCamera carCamera;
 
     public bool crash123 = true;
 
@@ -771,10 +771,10 @@ public class PlayArea : MonoBehaviour
 
             Crash.animation.Play("crash");
 
-            jsScript = GetComponent<CarCamera>();
+            carCamera = GetComponent<CarCamera>();
             // The camera is raised high and its follow speed slowed while the crash plays.
-            jsScript.height = 100;
-            jsScript.speed = 0.02f;
+            carCamera.height = 100;
+            carCamera.speed = 0.02f;
 
             StartCoroutine("LevelFailTimer");
             failed123 = false;
@@ -895,11 +895,11 @@ public class PlayArea : MonoBehaviour
             go2.enabled = false;
         }
 
-        jsScript = GetComponent<CarCamera>();
+        carCamera = GetComponent<CarCamera>();
 
-        jsScript.angle = 180;
-        jsScript.height = 1.6f;
-        jsScript.distance = 4.0f;
+        carCamera.angle = 180;
+        carCamera.height = 1.6f;
+        carCamera.distance = 4.0f;
 
     }
 
@@ -918,10 +918,10 @@ public class PlayArea : MonoBehaviour
             go2.enabled = false;
         }
 
-        jsScript = GetComponent<CarCamera>();
-        jsScript.angle = 0;
-        jsScript.height = 6.0f;
-        jsScript.distance = 1.0f;
+        carCamera = GetComponent<CarCamera>();
+        carCamera.angle = 0;
+        carCamera.height = 6.0f;
+        carCamera.distance = 1.0f;
 
     }
 
@@ -940,10 +940,10 @@ public class PlayArea : MonoBehaviour
             go2.enabled = false;
         }
 
-        jsScript = GetComponent<CarCamera>();
-        jsScript.angle = 90;
-        jsScript.height = 1.6f;
-        jsScript.distance = 4.0f;
+        carCamera = GetComponent<CarCamera>();
+        carCamera.angle = 90;
+        carCamera.height = 1.6f;
+        carCamera.distance = 4.0f;
 
     }
 
@@ -962,10 +962,10 @@ public class PlayArea : MonoBehaviour
             go2.enabled = false;
         }
 
-        jsScript = GetComponent<CarCamera>();
-        jsScript.angle = -90;
-        jsScript.height = 1.6f;
-        jsScript.distance = 4.0f;
+        carCamera = GetComponent<CarCamera>();
+        carCamera.angle = -90;
+        carCamera.height = 1.6f;
+        carCamera.distance = 4.0f;
 
 
     }
@@ -999,11 +999,11 @@ public class PlayArea : MonoBehaviour
         }
         Point[5].texture = CameraOn;
 
-        jsScript = GetComponent<CarCamera>();
+        carCamera = GetComponent<CarCamera>();
 
-        jsScript.angle = 0;
-        jsScript.height = 1.6f;
-        jsScript.distance = 4.0f;
+        carCamera.angle = 0;
+        carCamera.height = 1.6f;
+        carCamera.distance = 4.0f;
 
         foreach (Camera go2 in cameras)
         {
