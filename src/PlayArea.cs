@@ -152,27 +152,27 @@ public class PlayArea : MonoBehaviour
         // 14 share car 1 and the same values; level 15 drives car 2, as level 10 does.
         if (PlayerPrefs.GetInt("ParkingPlace") == 10)
         {
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver k = level1.UserCar[2].GetComponent<CarDriver>();
-            k.maxTroque = 24;
-            k.topSpeed = 34;
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[2].GetComponent<CarDriver>();
+            car.maxTroque = 24;
+            car.topSpeed = 34;
         }
         else if (PlayerPrefs.GetInt("ParkingPlace") == 11 || PlayerPrefs.GetInt("ParkingPlace") == 14)
         {
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver k = level1.UserCar[1].GetComponent<CarDriver>();
-            k.maxTroque = 22;
-            k.topSpeed = 47;
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[1].GetComponent<CarDriver>();
+            car.maxTroque = 22;
+            car.topSpeed = 47;
         }
         else if (PlayerPrefs.GetInt("ParkingPlace") == 15)
         {
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver k = level1.UserCar[2].GetComponent<CarDriver>();
-            k.maxTroque = 24;
-            k.topSpeed = 39;
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[2].GetComponent<CarDriver>();
+            car.maxTroque = 24;
+            car.topSpeed = 39;
         }
 
         // On the first run every sensitivity segment is lit. The loop leaves SensivityNo at 4 and
@@ -189,9 +189,9 @@ public class PlayArea : MonoBehaviour
             }
 
             int UserCarNo = PlayerPrefs.GetInt("MyCar");
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver car = level1.UserCar[UserCarNo].GetComponent<CarDriver>();
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[UserCarNo].GetComponent<CarDriver>();
 
             car.Sensivity();
 
@@ -255,17 +255,17 @@ public class PlayArea : MonoBehaviour
         NextL = PlayerPrefs.GetInt("ParkingPlace");
 
 
-        foreach(RawImage point1 in Point){
+        foreach(RawImage image in Point){
 
-           point1.texture = CameraOff;
+           image.texture = CameraOff;
         }
         // Index 5 is the default view and matches what point5 sets up. Point needs at least 6
         // entries.
         Point[5].texture = CameraOn;
 
         // With every extra camera off, the view comes from the camera driven by CarCamera.
-        foreach (Camera go2 in cameras){
-            go2.enabled = false;
+        foreach (Camera camera in cameras){
+            camera.enabled = false;
         }
 
        // Level numbers start at 1, so level 1 uses LevelChangeNo[0]. ParkingPlace has to be
@@ -304,10 +304,10 @@ public class PlayArea : MonoBehaviour
         pause.Play("pause");
 
         StartCoroutine("AnimPause");
-        GameObject targetcar = GameObject.Find("MainCamera");
-        Timer k = targetcar.GetComponent<Timer>();
+        GameObject mainCamera = GameObject.Find("MainCamera");
+        Timer timer = mainCamera.GetComponent<Timer>();
         // The level timer has to be stopped here as well, separately from the time scale.
-        k.timemilli = false;//pause timer
+        timer.timemilli = false;//pause timer
         
     }
 
@@ -474,10 +474,10 @@ public class PlayArea : MonoBehaviour
         pause.Play("closepause");
 
         StartCoroutine("AnimPauseClose");
-        GameObject targetcar = GameObject.Find("MainCamera");
-        Timer k = targetcar.GetComponent<Timer>();
+        GameObject mainCamera = GameObject.Find("MainCamera");
+        Timer timer = mainCamera.GetComponent<Timer>();
         // This resumes the level timer that PauseClick stopped.
-        k.timemilli = true;//resume timer
+        timer.timemilli = true;//resume timer
         
       
     }
@@ -511,9 +511,9 @@ public class PlayArea : MonoBehaviour
             {
                 ratealert.enabled = true;
 
-                GameObject targetcar = GameObject.Find("MainCamera");
-                GameOver goo = targetcar.GetComponent<GameOver>();
-                goo.levelcompleted.enabled = false;
+                GameObject mainCamera = GameObject.Find("MainCamera");
+                GameOver gameOver = mainCamera.GetComponent<GameOver>();
+                gameOver.levelcompleted.enabled = false;
 
             }
             else
@@ -679,9 +679,9 @@ public class PlayArea : MonoBehaviour
 
 
             int UserCarNo = PlayerPrefs.GetInt("MyCar");
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver car = level1.UserCar[UserCarNo].GetComponent<CarDriver>();
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[UserCarNo].GetComponent<CarDriver>();
 
             // The CarDriver of the selected car picks up the new value.
             car.Sensivity();
@@ -716,9 +716,9 @@ public class PlayArea : MonoBehaviour
             PlayerPrefs.SetInt("Sensivity", SensivityNo);
 
             int UserCarNo = PlayerPrefs.GetInt("MyCar");
-            GameObject targetcar = GameObject.Find("MainCamera");
-            Level level1 = targetcar.GetComponent<Level>();
-            CarDriver car = level1.UserCar[UserCarNo].GetComponent<CarDriver>();
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Level level = mainCamera.GetComponent<Level>();
+            CarDriver car = level.UserCar[UserCarNo].GetComponent<CarDriver>();
 
             car.Sensivity();
 
@@ -758,12 +758,12 @@ public class PlayArea : MonoBehaviour
 
             }
 
-            GameObject x = GameObject.Find("MainCamera");
-            Timer time = x.GetComponent<Timer>();
+            GameObject mainCamera = GameObject.Find("MainCamera");
+            Timer timer = mainCamera.GetComponent<Timer>();
             // Both the GoTimer coroutine and the timemilli flag are turned off, so the timer stops
             // fully.
-            time.StopCoroutine("GoTimer");
-            time.timemilli = false;
+            timer.StopCoroutine("GoTimer");
+            timer.timemilli = false;
 
 
 
@@ -881,18 +881,18 @@ public class PlayArea : MonoBehaviour
     public void point0()
     {
 
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
 
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         // Views 0 to 3 change only the CarCamera angle, height and distance. These views are
         // behind (180), top-down (0, high), and the two sides (90 and -90).
         Point[0].texture = CameraOn;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
         carCamera = GetComponent<CarCamera>();
@@ -906,16 +906,16 @@ public class PlayArea : MonoBehaviour
     public void point1()
     {
 
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
 
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         Point[1].texture = CameraOn;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
         carCamera = GetComponent<CarCamera>();
@@ -928,16 +928,16 @@ public class PlayArea : MonoBehaviour
     public void point2()
     {
 
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
 
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         Point[2].texture = CameraOn;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
         carCamera = GetComponent<CarCamera>();
@@ -950,16 +950,16 @@ public class PlayArea : MonoBehaviour
     public void point3()
     {
 
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
 
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         Point[3].texture = CameraOn;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
         carCamera = GetComponent<CarCamera>();
@@ -973,15 +973,15 @@ public class PlayArea : MonoBehaviour
     public void point4()
     {
 
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         Point[4].texture = CameraOn;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
         // This turns on the camera that belongs to the selected car. cameras has to be indexed in
@@ -992,10 +992,10 @@ public class PlayArea : MonoBehaviour
 
     public void point5()
     {
-        foreach (RawImage point1 in Point)
+        foreach (RawImage image in Point)
         {
 
-            point1.texture = CameraOff;
+            image.texture = CameraOff;
         }
         Point[5].texture = CameraOn;
 
@@ -1005,9 +1005,9 @@ public class PlayArea : MonoBehaviour
         carCamera.height = 1.6f;
         carCamera.distance = 4.0f;
 
-        foreach (Camera go2 in cameras)
+        foreach (Camera camera in cameras)
         {
-            go2.enabled = false;
+            camera.enabled = false;
         }
 
 
