@@ -284,15 +284,15 @@ public class PlayArea : MonoBehaviour
     public void PauseClick(){
 
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -324,13 +324,13 @@ public class PlayArea : MonoBehaviour
     public void selectlevelclick() {
 
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
-            j1.BTEffect();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
+            sound.BTEffect();
         }
 
 
@@ -351,15 +351,15 @@ public class PlayArea : MonoBehaviour
     public void moregameclick(){
 
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -372,18 +372,18 @@ public class PlayArea : MonoBehaviour
 
         // soundImage 1 means sound is off; any other value means it is on. musicOnOff keeps this
         // value and sound1 in step.
-        int chk = PlayerPrefs.GetInt("soundImage");
+        int soundImage = PlayerPrefs.GetInt("soundImage");
 
-        if (chk != 1)
+        if (soundImage != 1)
         {
 
-            GameObject t = GameObject.Find("forSound");
-            BGSound j = t.GetComponent<BGSound>();
-            j.bgStop();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
+            sound.bgStop();
 
-            j.PlayAreaStart();
-            j.CarEnginePlay();
-            j.playAreaPlay();
+            sound.PlayAreaStart();
+            sound.CarEnginePlay();
+            sound.playAreaPlay();
            
             Sound.texture = SoundOn;
 
@@ -392,12 +392,12 @@ public class PlayArea : MonoBehaviour
         else
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.bgStop();
-            j1.CarEngineStop();
-            j1.playAreaStop();
+            sound.bgStop();
+            sound.CarEngineStop();
+            sound.playAreaStop();
             
             Sound.texture = SoundOff;
 
@@ -408,17 +408,17 @@ public class PlayArea : MonoBehaviour
     public void RestartClick()
     {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
-            j1.playAreaStop();
-            j1.CarEngineStop();
+            sound.BTEffect();
+            sound.playAreaStop();
+            sound.CarEngineStop();
 
         }
        // This undoes a pause or level-failed freeze, which would otherwise carry into the loaded
@@ -431,15 +431,15 @@ public class PlayArea : MonoBehaviour
    
     public void HomeClick()
     {
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -455,15 +455,15 @@ public class PlayArea : MonoBehaviour
     public void ResumeClick(){
 
        
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -491,15 +491,15 @@ public class PlayArea : MonoBehaviour
 
     public void NextLevelClick() {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -551,16 +551,16 @@ public class PlayArea : MonoBehaviour
 
     public void RetryClick()
     {
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
-            j1.playAreaStop();
+            sound.BTEffect();
+            sound.playAreaStop();
 
         }
 
@@ -578,15 +578,15 @@ public class PlayArea : MonoBehaviour
     public void TiltClick() {
 
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -603,15 +603,15 @@ public class PlayArea : MonoBehaviour
 
     public void ButtonsClick() {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -629,15 +629,15 @@ public class PlayArea : MonoBehaviour
 
     public void WheelClick() {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -654,15 +654,15 @@ public class PlayArea : MonoBehaviour
 
     public void LeftClickSensivity() {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -694,15 +694,15 @@ public class PlayArea : MonoBehaviour
 
     public void RightClickSensivity() {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -735,21 +735,21 @@ public class PlayArea : MonoBehaviour
         if (failed123)
         {
 
-            int b3 = PlayerPrefs.GetInt("soundImage");
-            if (b3 != 1)
+            int soundImage = PlayerPrefs.GetInt("soundImage");
+            if (soundImage != 1)
             {
 
-                GameObject t4 = GameObject.Find("forSound");
-                BGSound j4 = t4.GetComponent<BGSound>();
-                j4.bgStop();
-                j4.CarEngineStop();
-                j4.playAreaStop();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound sound = forSound.GetComponent<BGSound>();
+                sound.bgStop();
+                sound.CarEngineStop();
+                sound.playAreaStop();
 
                 // crash123 makes the crash sound play only once.
                 if (crash123)
                 {
 
-                    j4.crashplay();
+                    sound.crashplay();
                     crash123 = false;
 
                 }
@@ -789,10 +789,10 @@ public class PlayArea : MonoBehaviour
     {
         // The crash animation shows for 2 s before the level-failed panel replaces it.
         yield return new WaitForSeconds(2);
-        GameObject t3 = GameObject.Find("forSound");
-        BGSound j3 = t3.GetComponent<BGSound>();
+        GameObject forSound = GameObject.Find("forSound");
+        BGSound sound = forSound.GetComponent<BGSound>();
 
-        j3.GameOverPlay();
+        sound.GameOverPlay();
 
         Crash.enabled = false;
          levelfailedalert.enabled = true;
@@ -801,11 +801,11 @@ public class PlayArea : MonoBehaviour
          // This wait lets the level-failed animation play before the button sound.
          yield return new WaitForSeconds(1.3f);
 
-         int b2 = PlayerPrefs.GetInt("soundImage");
-         if (b2 != 1)
+         int soundImage = PlayerPrefs.GetInt("soundImage");
+         if (soundImage != 1)
          {
 
-             j3.BTEffect();
+             sound.BTEffect();
 
          }
 
@@ -825,15 +825,15 @@ public class PlayArea : MonoBehaviour
     public void musicOnOff()
     {
 
-        int chk123 = PlayerPrefs.GetInt("sound1");
+        int sound1 = PlayerPrefs.GetInt("sound1");
 
-        if (chk123 != 1)
+        if (sound1 != 1)
         {
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -843,12 +843,12 @@ public class PlayArea : MonoBehaviour
         if (PlayerPrefs.GetInt("sound1") == 0)
         {
 
-            GameObject t = GameObject.Find("forSound");
-            BGSound j = t.GetComponent<BGSound>();
-            j.bgStop();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
+            sound.bgStop();
 
-            j.CarEngineStop();
-            j.playAreaStop();
+            sound.CarEngineStop();
+            sound.playAreaStop();
 
             Sound.texture = SoundOff;
             PlayerPrefs.SetInt("sound1", 1);
@@ -860,13 +860,13 @@ public class PlayArea : MonoBehaviour
         }
         else
         {
-            GameObject t = GameObject.Find("forSound");
-            BGSound j = t.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j.bgStop();
+            sound.bgStop();
 
-            j.CarEnginePlay();
-            j.playAreaPlay();
+            sound.CarEnginePlay();
+            sound.playAreaPlay();
 
             Sound.texture = SoundOn;
             PlayerPrefs.SetInt("sound1", 0);
@@ -1015,15 +1015,15 @@ public class PlayArea : MonoBehaviour
 
     public void failedhomeclick(){
 
-        int b2 = PlayerPrefs.GetInt("soundImage");
-        if (b2 != 1)
+        int soundImage = PlayerPrefs.GetInt("soundImage");
+        if (soundImage != 1)
         {
 
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
         // rate = 1 tells the prompt's buttons that they were reached from the failed screen's home
@@ -1046,15 +1046,15 @@ public class PlayArea : MonoBehaviour
     }
 
     public void rateclick(){
-        int b2 = PlayerPrefs.GetInt("soundImage");
-        if (b2 != 1)
+        int soundImage = PlayerPrefs.GetInt("soundImage");
+        if (soundImage != 1)
         {
 
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
         ratealert.enabled = true;
@@ -1066,15 +1066,15 @@ public class PlayArea : MonoBehaviour
     }
 
     public void rateusclick(){
-        int b2 = PlayerPrefs.GetInt("soundImage");
-        if (b2 != 1)
+        int soundImage = PlayerPrefs.GetInt("soundImage");
+        if (soundImage != 1)
         {
 
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -1086,15 +1086,15 @@ public class PlayArea : MonoBehaviour
 
     public void ratemaybeclick(){
 
-        int b2 = PlayerPrefs.GetInt("soundImage");
-        if (b2 != 1)
+        int soundImage = PlayerPrefs.GetInt("soundImage");
+        if (soundImage != 1)
         {
 
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
@@ -1117,15 +1117,15 @@ public class PlayArea : MonoBehaviour
     public void dontshowagainclick()
     {
 
-        int b2 = PlayerPrefs.GetInt("soundImage");
-        if (b2 != 1)
+        int soundImage = PlayerPrefs.GetInt("soundImage");
+        if (soundImage != 1)
         {
 
 
-            GameObject t1 = GameObject.Find("forSound");
-            BGSound j1 = t1.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sound = forSound.GetComponent<BGSound>();
 
-            j1.BTEffect();
+            sound.BTEffect();
 
         }
 
