@@ -70,17 +70,17 @@ public class CarParking : MonoBehaviour {
                 b = 0;
                 parkingbarshow.SetActive(false);
 
-                GameObject foo1 = GameObject.Find("MainCamera");
-                Timer t = foo1.GetComponent<Timer>();
-                t.StopCoroutine("GoTimer");
-                t.timemilli = false;
+                GameObject mainCamera = GameObject.Find("MainCamera");
+                Timer timer = mainCamera.GetComponent<Timer>();
+                timer.StopCoroutine("GoTimer");
+                timer.timemilli = false;
 
 
                 GameObject go = GameObject.Find("MainCamera");
-                GameOver GO = go.GetComponent<GameOver>();
-                GO.gameover();
-                PlayArea pa = go.GetComponent<PlayArea>();
-                pa.levelUpValueSet();
+                GameOver gameOver = go.GetComponent<GameOver>();
+                gameOver.gameover();
+                PlayArea playArea = go.GetComponent<PlayArea>();
+                playArea.levelUpValueSet();
 
 
             }

@@ -53,12 +53,12 @@ public class GameOver : MonoBehaviour
         }
         
 
-        GameObject foo1 = GameObject.Find("MainCamera");
-        Level l = foo1.GetComponent<Level>();
+        GameObject mainCamera = GameObject.Find("MainCamera");
+        Level l = mainCamera.GetComponent<Level>();
         // MyCar is used as an index into UserCar, so it has to be within that array's range.
         l.UserCar[PlayerPrefs.GetInt("MyCar")].GetComponent<CarDriver>().breakCar();
 
-        Timer t = foo1.GetComponent<Timer>();
+        Timer t = mainCamera.GetComponent<Timer>();
         scoresecond = t.i;
 			
 		int minutes = scoresecond/60;

@@ -74,7 +74,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	/// <summary>
 	/// Only waits two seconds and shows nothing; nothing shown starts this coroutine.
 	/// </summary>
-	IEnumerator DisplatIntersial ()
+	IEnumerator DisplayInterstitial ()
 	{
 	
 		yield return new WaitForSeconds (2);
@@ -82,7 +82,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 	}
 
-	IEnumerator DisplatIntersialVideo ()
+	IEnumerator DisplayInterstitialVideo ()
 	{
 
 		yield return new WaitForSeconds (2);

@@ -459,9 +459,9 @@ public class Level : MonoBehaviour {
             {
                 yield return new WaitForSeconds(1f);
                 go.enabled = false;
-                GameObject hgm1 = GameObject.Find("MainCamera");
-                Timer timerOFF2 = hgm1.GetComponent<Timer>();
-                timerOFF2.timeon = true;
+                GameObject mainCamera = GameObject.Find("MainCamera");
+                Timer timer = mainCamera.GetComponent<Timer>();
+                timer.timeon = true;
                 gas.enabled = true;
                 brack.enabled= true;
                 StopCoroutine("LetsGo");
