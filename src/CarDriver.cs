@@ -214,7 +214,7 @@ public class CarDriver : MonoBehaviour
 					FrontRightWheel.motorTorque = revMaxTroque * (-1);
 					// Reverse pushes along transform.right, the car's heading, opposite to the
 					// forward force.
-					rb.AddForce (transform.right * (revMaxTroque * (-1)));;
+					rb.AddForce (transform.right * (revMaxTroque * (-1)));
 				}
 			} else {
 				RearLeftWheel.motorTorque = 0;

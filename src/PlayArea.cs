@@ -10,7 +10,6 @@ public class PlayArea : MonoBehaviour
     public bool crash123 = true;
 
     public bool failed123 = true;
-    //new ui
     public Canvas optionlalert;
 
     public Canvas levelfailedalert;
@@ -109,7 +108,6 @@ public class PlayArea : MonoBehaviour
         // This is the saved sensitivity step, an index into SensivityR.
         SensivityNo = PlayerPrefs.GetInt("Sensivity");
 
-        //new UI
         optionlalert.enabled = false;
         ratealert.enabled = false;
         levelfailedalert.enabled = false;
